@@ -1,0 +1,8 @@
+namespace UnityStandardAssets.ImageEffects
+{
+	public enum BloomScreenBlendMode
+	{
+		Screen = 0,
+		Add = 1,
+	}	
+}

@@ -1,0 +1,12 @@
+public enum TouchPosition
+{
+    Top,
+    Middle,
+    Bottom,
+    TopLeft,
+    TopRight,
+    MiddleLeft,
+    MiddleRight,
+    BottomLeft,
+    BottomRight
+}

@@ -1,0 +1,6 @@
+internal struct casthit
+{
+    public int index;
+    public float distance;
+    public string name;
+}
