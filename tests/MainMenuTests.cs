@@ -34,4 +34,18 @@ public class MainMenuTests
 
         Assert.False(Program.BuildMenu().howToPlay.activeInHierarchy);
     }
+
+    [Fact]
+    public void ReopeningLevelsAfterPagingForwardShowsNextOnPageOne()
+    {
+        var menu = Program.BuildMenu();
+        menu.OpenLevelsScene();
+        menu.ActiveInactiveLevelPages(true);
+        menu.CloseLevelScene();
+        menu.OpenLevelsScene();
+
+        Assert.True(menu.level_Pages[0].activeInHierarchy);
+        Assert.True(menu.next_btn.activeInHierarchy);
+        Assert.False(menu.prev_btn.activeInHierarchy);
+    }
 }

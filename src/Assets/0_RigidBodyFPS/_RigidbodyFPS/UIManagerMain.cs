@@ -78,6 +78,7 @@ public class UIManagerMain : MonoBehaviour
         level_Canvas.SetActive(true);
         home_Canvas.SetActive(false);
         prev_btn.SetActive(false);
+        next_btn.SetActive(true);
         totalPages = level_Pages.Length;
         for (int i = 0; i < level_Pages.Length; i++)
         {
