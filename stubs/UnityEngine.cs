@@ -17,7 +17,6 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        private bool active = true;
         private readonly List<Component> components = new List<Component>();
         public readonly Transform transform;
 
@@ -27,14 +26,16 @@ namespace UnityEngine
             transform = AddComponent<Transform>();
         }
 
+        public bool activeSelf { get; private set; } = true;
+
         public bool activeInHierarchy
         {
-            get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
         public void SetActive(bool value)
         {
-            active = value;
+            activeSelf = value;
         }
 
         public T AddComponent<T>() where T : Component, new()
