@@ -25,14 +25,15 @@ public static class Program
             clock.Restart();
             var words = line.Trim().Split(' ', 2);
             var method = typeof(UIManagerMain).GetMethod(words[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
-            if (method == null || method.GetParameters().Length != words.Length - 1)
+            var parameters = method?.GetParameters();
+            if (method == null || parameters.Length != words.Length - 1)
             {
                 Console.WriteLine("No such button, or its argument is missing: " + line);
                 continue;
             }
             try
             {
-                method.Invoke(menu, method.GetParameters().Select(p => Convert.ChangeType(words[1], p.ParameterType)).ToArray());
+                method.Invoke(menu, parameters.Select(p => Convert.ChangeType(words[1], p.ParameterType)).ToArray());
             }
             catch (Exception e)
             {
