@@ -88,12 +88,12 @@ public class UIManagerMain : MonoBehaviour
 
         for (int i = 0; i < level_Pages.Length; i++)
         {
-            foreach (Transform children in level_Pages[i].transform)
+            foreach (Transform child in level_Pages[i].transform)
             {
                 childNum++;
                 if (childNum <= unlockedLevels)
                 {
-                    var locked = children.transform.GetChild(children.transform.childCount - 1).gameObject;
+                    var locked = child.GetChild(child.childCount - 1).gameObject;
                     locked.SetActive(false);
                 }
             }
